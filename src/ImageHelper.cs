@@ -32,8 +32,8 @@ namespace PictureTailor
         /// <returns></returns>
         public static BitmapImage Thumbnail(string inImagePath, string outPath, bool isRename, int width, int height, string mode, InterpolationMode interpolationMode, SmoothingMode smoothingMode, string watermark)
         {
-            // The source file stays locked until the finally block disposes it, so overwriting the
-            // input path in place depends on that disposal order.
+            // Image.FromFile locks the source file; it is released once drawn, before the destination
+            // is replaced, so overwriting the source in place works.
             Image inImg = Image.FromFile(inImagePath);
             int imgWidth = 0;
             int imgHeight = 0;
@@ -83,6 +83,7 @@ namespace PictureTailor
             // Maps the (possibly cropped) source rectangle onto the whole output, so "WH"
             // stretches when ratios differ.
             graph.DrawImage(inImg, new System.Drawing.Rectangle(0, 0, width, height), new System.Drawing.Rectangle(imgWidth, imgHeight, inWidth, inHeight), GraphicsUnit.Pixel);
+            inImg.Dispose();
 
             if (watermark.Length > 0)
             {
@@ -117,7 +118,6 @@ namespace PictureTailor
             catch { }
             finally
             {
-                inImg.Dispose();
                 outImg.Dispose();
                 graph.Dispose();
             }

@@ -315,7 +315,7 @@ namespace PictureTailor
                 this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new EventHandler((object o1, EventArgs e1) =>
                 {
                     imgMain.Source = currentImg;
-                }), null);
+                }), null, null);
 
                 isRunning = true;
                 // Disabled so a second click cannot start a parallel loop while the animation
@@ -349,7 +349,7 @@ namespace PictureTailor
                 this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new EventHandler((object o1, EventArgs e1) =>
                 {
                     sbSize.Begin();
-                }), null);
+                }), null, null);
             }
             else
             {
@@ -403,7 +403,7 @@ namespace PictureTailor
                     spnlView.Children.Add(image_);
 
                     img = null;
-                }), null);
+                }), null, null);
                 currentImg = null;
             }
 

@@ -13,6 +13,9 @@ namespace PictureTailor.Database
             set;
         }
 
+        /// <summary>
+        /// When the destination exists: true saves beside it with a "1_" prefix, false replaces it.
+        /// </summary>
         public bool IsRename
         {
             get;
@@ -34,6 +37,9 @@ namespace PictureTailor.Database
             set;
         }
 
+        /// <summary>
+        /// Expected to be "WH", "W", "H" or "Cut"; anything else acts like "WH".
+        /// </summary>
         public string Mode
         {
             get;
