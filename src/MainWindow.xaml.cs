@@ -52,7 +52,7 @@ namespace PictureTailor
             InitStoryboard();
             InitData();
             sbSize.Completed+=new EventHandler(sbSize_Completed);
-            txtWatermark.Text = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+            txtWatermark.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             txtDestination.Text = Environment.CurrentDirectory;
 
             // Starts at 0/0 so nothing shows progress before files are chosen.
@@ -202,7 +202,7 @@ namespace PictureTailor
                 }
             }
 
-            if (queue.Count <= 0)
+            if (sorImage == null || queue.Count <= 0)
             {
                 MessageBox.Show("请选择图片资源文件", "提示", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 return ;
@@ -218,8 +218,8 @@ namespace PictureTailor
                 int width = 0, height = 0;
                 string emsg = string.Empty;
                 TailorTypeItem mode = (TailorTypeItem)cbbDoType.SelectedItem;
-                // Only the sizes needed by the chosen mode are read; the others stay 0. int.Parse
-                // throws on non-numeric text.
+                // Only the sizes needed by the chosen mode are read; the others stay 0. A size that
+                // is not a positive whole number is named in the message like a missing one.
                 switch (mode.Key)
                 {
                         //指定宽高
@@ -228,17 +228,17 @@ namespace PictureTailor
                         {
                             emsg += " Width ";
                         }
-                        else
+                        else if (!int.TryParse(txtWidth.Text.Trim(), out width) || width <= 0)
                         {
-                            width = int.Parse(txtWidth.Text.Trim());
+                            emsg += " Width ";
                         }
                         if (string.IsNullOrEmpty(txtHight.Text.Trim()))
                         {
                             emsg += " Height ";
                         }
-                        else
+                        else if (!int.TryParse(txtHight.Text.Trim(), out height) || height <= 0)
                         {
-                            height = int.Parse(txtHight.Text.Trim());
+                            emsg += " Height ";
                         }
                         break;
                         //：指定宽，高等比缩小
@@ -247,9 +247,9 @@ namespace PictureTailor
                         {
                             emsg += " Width ";
                         }
-                        else
+                        else if (!int.TryParse(txtWidth.Text.Trim(), out width) || width <= 0)
                         {
-                            width = int.Parse(txtWidth.Text.Trim());
+                            emsg += " Width ";
                         }
                         break;
                         //：指定高，宽等比缩小
@@ -258,9 +258,9 @@ namespace PictureTailor
                         {
                             emsg += " Height ";
                         }
-                        else
+                        else if (!int.TryParse(txtHight.Text.Trim(), out height) || height <= 0)
                         {
-                            height = int.Parse(txtHight.Text.Trim());
+                            emsg += " Height ";
                         }
                         break;
                     //："Cut"):指定宽高，等比缩小,再剪切
@@ -269,17 +269,17 @@ namespace PictureTailor
                         {
                             emsg += " Width ";
                         }
-                        else
+                        else if (!int.TryParse(txtWidth.Text.Trim(), out width) || width <= 0)
                         {
-                            width = int.Parse(txtWidth.Text.Trim());
+                            emsg += " Width ";
                         }
                         if (string.IsNullOrEmpty(txtHight.Text.Trim()))
                         {
                             emsg += " Height ";
                         }
-                        else
+                        else if (!int.TryParse(txtHight.Text.Trim(), out height) || height <= 0)
                         {
-                            height = int.Parse(txtHight.Text.Trim());
+                            emsg += " Height ";
                         }
                         break;
                 }
@@ -318,9 +318,10 @@ namespace PictureTailor
                 }), null, null);
 
                 isRunning = true;
-                // Disabled so a second click cannot start a parallel loop while the animation
-                // runs.
+                // Disabled so a second click cannot start a parallel loop, nor a new choice of
+                // files join the running queue, while the animation runs.
                 btnStart.IsEnabled = false;
+                btnSource.IsEnabled = false;
                 sbSize.Begin();
             }
         }
@@ -356,6 +357,7 @@ namespace PictureTailor
                 imgMain.Source = null;
                 isRunning = false;
                 btnStart.IsEnabled = true;
+                btnSource.IsEnabled = true;
             }
 
         }
