@@ -83,16 +83,19 @@ namespace PictureTailor
             // Maps the (possibly cropped) source rectangle onto the whole output, so "WH"
             // stretches when ratios differ.
             graph.DrawImage(inImg, new System.Drawing.Rectangle(0, 0, width, height), new System.Drawing.Rectangle(imgWidth, imgHeight, inWidth, inHeight), GraphicsUnit.Pixel);
+            // The copy keeps the source's name, and so its format too.
+            ImageFormat format = inImg.RawFormat;
             inImg.Dispose();
 
             if (watermark.Length > 0)
             {
                 using (Font crFont = new Font(System.Drawing.FontFamily.GenericSerif, 13, System.Drawing.FontStyle.Regular))
+                using (SolidBrush crBrush = new SolidBrush(System.Drawing.Color.Red))
                 {
                     SizeF crSize = graph.MeasureString(watermark, crFont);
                     // Anchors the text 10 pixels in from the bottom-right corner, measured at the
                     // output size.
-                    graph.DrawString(watermark, crFont, new SolidBrush(System.Drawing.Color.Red), new PointF(width - crSize.Width - 10, height - crSize.Height - 10));
+                    graph.DrawString(watermark, crFont, crBrush, new PointF(width - crSize.Width - 10, height - crSize.Height - 10));
                 }
             }
 
@@ -112,18 +115,21 @@ namespace PictureTailor
                     }
                 }
 
-                // With no explicit format, GDI+ saves PNG regardless of the file's extension.
-                outImg.Save(outPath);
+                // A format with no encoder, such as an icon, is saved as PNG.
+                outImg.Save(outPath, format);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("保存失败：" + outPath + "\n" + ex.Message, "提示", MessageBoxButton.OK, MessageBoxImage.Warning);
+            }
             finally
             {
                 outImg.Dispose();
                 graph.Dispose();
             }
 
-            // Reads back what was written, so the preview shows the saved file; returns null if
-            // nothing was saved.
+            // Reads back what was written, so the preview shows the saved file; after a failed save
+            // it shows whatever the path already held, if anything.
             return CreateBitmapImage(outPath);
         }
 
@@ -139,7 +145,7 @@ namespace PictureTailor
             {
                 if (File.Exists(file))
                 {
-                    using (BinaryReader binReader = new BinaryReader(File.Open(file, FileMode.Open)))
+                    using (BinaryReader binReader = new BinaryReader(File.Open(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                     {
                         FileInfo fileInfo = new FileInfo(file);
                         // Copying the bytes into memory lets the reader, and its file handle,
