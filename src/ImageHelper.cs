@@ -35,8 +35,8 @@ namespace PictureTailor
             // Image.FromFile locks the source file; it is released once drawn, before the destination
             // is replaced, so overwriting the source in place works.
             Image inImg = Image.FromFile(inImagePath);
-            int imgWidth = 0;
-            int imgHeight = 0;
+            int cropX = 0;
+            int cropY = 0;
             int inWidth = inImg.Width;
             int inHeight = inImg.Height;
             switch (mode)
@@ -46,27 +46,27 @@ namespace PictureTailor
                 case "W":
                     // Keeps the aspect ratio from the given width; e.g. 800x600 scaled to width
                     // 200 gives height 150.
-                    height = Convert.ToInt32((inHeight * (((double)width / (double)inWidth))));
+                    height = Convert.ToInt32(inHeight * ((double)width / inWidth));
                     break;
                 case "H":
                     // Keeps the aspect ratio from the given height; e.g. 800x600 scaled to height
                     // 300 gives width 400.
-                    width = Convert.ToInt32((inWidth * (((double)height / (double)inHeight))));
+                    width = Convert.ToInt32(inWidth * ((double)height / inHeight));
                     break;
                 case "Cut":
                     // Source wider than the target ratio: trim the sides; otherwise trim top and
                     // bottom. Either way the crop has the target's shape, so nothing is stretched.
-                    if ((double)inWidth / (double)inHeight > (double)width / (double)height)
+                    if ((double)inWidth / inHeight > (double)width / height)
                     {
                         // E.g. 800x600 cut to 200x200 keeps a 600x600 region starting 100 pixels
                         // from the left.
-                        inWidth = Convert.ToInt32(inHeight * ((double)width / (double)height));
-                        imgWidth = (inImg.Width - inWidth) / 2;
+                        inWidth = Convert.ToInt32(inHeight * ((double)width / height));
+                        cropX = (inImg.Width - inWidth) / 2;
                     }
                     else
                     {
-                        inHeight = Convert.ToInt32(inWidth * ((double)height / (double)width));
-                        imgHeight = (inImg.Height - inHeight) / 2;
+                        inHeight = Convert.ToInt32(inWidth * ((double)height / width));
+                        cropY = (inImg.Height - inHeight) / 2;
                     }
                     break;
                 default:
@@ -82,7 +82,7 @@ namespace PictureTailor
             graph.Clear(System.Drawing.Color.Transparent);
             // Maps the (possibly cropped) source rectangle onto the whole output, so "WH"
             // stretches when ratios differ.
-            graph.DrawImage(inImg, new System.Drawing.Rectangle(0, 0, width, height), new System.Drawing.Rectangle(imgWidth, imgHeight, inWidth, inHeight), GraphicsUnit.Pixel);
+            graph.DrawImage(inImg, new System.Drawing.Rectangle(0, 0, width, height), new System.Drawing.Rectangle(cropX, cropY, inWidth, inHeight), GraphicsUnit.Pixel);
             // The copy keeps the source's name, and so its format too.
             ImageFormat format = inImg.RawFormat;
             inImg.Dispose();
