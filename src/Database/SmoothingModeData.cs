@@ -17,11 +17,11 @@ namespace PictureTailor.Database
             // so a key can be cast directly to the enum.
             List<SmoothingModeItem> smoothingModes = new List<SmoothingModeItem>();
 
-            smoothingModes.Add(new SmoothingModeItem() { Key = 0, Text = "Default" });
-            smoothingModes.Add(new SmoothingModeItem() { Key = 1, Text = "HighSpeed" });
-            smoothingModes.Add(new SmoothingModeItem() { Key = 2, Text = "HighQuality" });
-            smoothingModes.Add(new SmoothingModeItem() { Key = 3, Text = "None" });
-            smoothingModes.Add(new SmoothingModeItem() { Key = 4, Text = "AntiAlias" });
+            smoothingModes.Add(new SmoothingModeItem() { Key = (int)System.Drawing.Drawing2D.SmoothingMode.Default, Text = "Default" });
+            smoothingModes.Add(new SmoothingModeItem() { Key = (int)System.Drawing.Drawing2D.SmoothingMode.HighSpeed, Text = "HighSpeed" });
+            smoothingModes.Add(new SmoothingModeItem() { Key = (int)System.Drawing.Drawing2D.SmoothingMode.HighQuality, Text = "HighQuality" });
+            smoothingModes.Add(new SmoothingModeItem() { Key = (int)System.Drawing.Drawing2D.SmoothingMode.None, Text = "None" });
+            smoothingModes.Add(new SmoothingModeItem() { Key = (int)System.Drawing.Drawing2D.SmoothingMode.AntiAlias, Text = "AntiAlias" });
 
             return smoothingModes;
         }
