@@ -15,8 +15,7 @@ namespace PictureTailor.Database
         /// </summary>
         public static List<TailorTypeItem> GetTailorTypes()
         {
-            List<TailorTypeItem> list = null;
-            list = new List<TailorTypeItem>();
+            List<TailorTypeItem> list = new List<TailorTypeItem>();
             list.Add(new TailorTypeItem(){Key="WH",Text="缩放:指定宽高(可能变形)"});
             list.Add(new TailorTypeItem() { Key = "W", Text = "缩放:指定宽(高按比例)" });
             list.Add(new TailorTypeItem() { Key = "H", Text = "缩放:指定高(宽按比例)" });
