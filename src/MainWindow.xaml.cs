@@ -289,7 +289,6 @@ namespace PictureTailor
                     return;
                 }
 
-                TailorTypeItem dtItem = cbbDoType.SelectedItem as TailorTypeItem;
                 InterpolationModeItem interModeItem = cbbInterpolationMode.SelectedItem as InterpolationModeItem;
                 SmoothingModeItem smoothingModeItem = cbbSmoothingMode.SelectedItem as SmoothingModeItem;
                 para = new DoParameter()
@@ -297,7 +296,7 @@ namespace PictureTailor
                     IsRename = rbtnRename.IsChecked.Value,
                     Width = width,
                     Height = height,
-                    Mode = dtItem.Key,
+                    Mode = mode.Key,
                     Interpolation = (System.Drawing.Drawing2D.InterpolationMode)interModeItem.Key,
                     Smoothing = (System.Drawing.Drawing2D.SmoothingMode)smoothingModeItem.Key,
                     DestinationPath = txtDestination.Text.Trim(),
@@ -371,10 +370,9 @@ namespace PictureTailor
         /// Writes the result into DestinationPath under the source file name and adds a thumbnail
         /// to the strip; missing files are skipped without advancing the progress bar.
         /// </summary>
-        private void Do(object obj)
+        private void Do(DoParameter para)
         {
             //do some tailor
-            DoParameter para = obj as DoParameter;
             if (File.Exists(currentImgUrl))
             {
                 // Pumps pending window messages before the synchronous resize blocks the UI
@@ -386,23 +384,23 @@ namespace PictureTailor
                     BitmapImage img = ImageHelper.Thumbnail(currentImgUrl, System.IO.Path.Combine(para.DestinationPath, System.IO.Path.GetFileName(currentImgUrl)), para.IsRename, para.Width, para.Height, para.Mode, para.Interpolation, para.Smoothing, para.Watermark);
                     ucProgressBar1.Value += 1;
 
-                    Image image_ = new Image();
-                    image_.SetValue(Image.SourceProperty, img);
+                    Image image = new Image();
+                    image.SetValue(Image.SourceProperty, img);
                     // 120x90 thumbnail, a 4:3 box.
-                    image_.Height = 90;
-                    image_.Width = 120;
-                    image_.Margin = new Thickness(5, 0, 5, 0);
+                    image.Height = 90;
+                    image.Width = 120;
+                    image.Margin = new Thickness(5, 0, 5, 0);
 
                     DropShadowEffect effect = new DropShadowEffect();
                     effect.BlurRadius = 3;
                     effect.ShadowDepth = 4;
                     effect.Color = Color.FromRgb(0xda, 0xd6, 0x72);
-                    image_.Effect = effect;
+                    image.Effect = effect;
 
-                    image_.MouseEnter += new System.Windows.Input.MouseEventHandler(imgList_MouseEnter);
-                    image_.MouseLeave+=new System.Windows.Input.MouseEventHandler(imgList_MouseLeave);
+                    image.MouseEnter += new System.Windows.Input.MouseEventHandler(imgList_MouseEnter);
+                    image.MouseLeave+=new System.Windows.Input.MouseEventHandler(imgList_MouseLeave);
                     
-                    spnlView.Children.Add(image_);
+                    spnlView.Children.Add(image);
 
                     img = null;
                 }), null, null);
@@ -415,26 +413,26 @@ namespace PictureTailor
 
         private void imgList_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            Image image_ = (Image)sender;
+            Image image = (Image)sender;
             DropShadowEffect effect = new DropShadowEffect();
             effect.BlurRadius = 3;
             effect.ShadowDepth = 4;
             effect.Color = Color.FromRgb(0xda, 0xd6, 0x72);
-            image_.Effect = effect;
+            image.Effect = effect;
           
         }
 
         private void imgList_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            Image image_ = (Image)sender;
+            Image image = (Image)sender;
             DropShadowEffect effect = new DropShadowEffect();
             effect.BlurRadius = 3;
             effect.ShadowDepth = 4;
             effect.Color = Color.FromRgb(0xff, 0x00, 0x00);
-            image_.Effect = effect;
+            image.Effect = effect;
             // Hovering a thumbnail shows it as the window background until the pointer leaves the
             // strip.
-            imgBG.ImageSource = image_.Source;
+            imgBG.ImageSource = image.Source;
         }
 
        
